@@ -1,0 +1,6 @@
+/// <summary>
+/// The player held by GameManager.
+/// </summary>
+public class Player
+{
+}
