@@ -1,0 +1,171 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The jobs, played through the example's scene and commands as a player would.
+/// </summary>
+public class GameTests
+{
+	static void Play(params string[] commands)
+	{
+		EngineTests.Fresh();
+		Host.Start();
+		foreach (string command in commands) Host.Do(command);
+	}
+
+	static string Printed()
+	{
+		return string.Join("\n", EngineTests.printed);
+	}
+
+	static string Texture(string path)
+	{
+		Texture t = Host.Find(path).GetComponent<UITexture>().mainTexture;
+		return t == null ? null : t.name;
+	}
+
+	static bool Active(string path)
+	{
+		return Host.Find(path).activeSelf;
+	}
+
+	[Fact]
+	public void StartSeedsThePrefsBuildsThePanelTableAndShowsTheMainMenu()
+	{
+		Play();
+		Assert.Equal(60, Application.targetFrameRate);
+		Assert.Equal("True", PlayerPrefs.GetString("Neclace3_Neclace3"));
+		Assert.Equal("", PlayerPrefs.GetString("Neclace4_Neclace4"));
+		Assert.Equal(10, GameManager.Instance.crownDictionary.Count);
+		Assert.Contains("Creating Menu WatchVideo", EngineTests.printed);
+		Assert.Contains("state: MainMenu", EngineTests.printed);
+		Assert.Equal("MainMenu(Clone)", Host.Find("MainMenu").name);
+		Assert.True(Host.Find("MainMenu").activeInHierarchy);
+	}
+
+	[Fact]
+	public void MainMenuButtons()
+	{
+		Play("click MainMenu OnClickPrivacyPolicy", "click PrivacyPolicy OnOkButtonClicked", "click MainMenu OnClickMoreGames",
+			"click MainMenu SoundOnBtnCallBack", "click MainMenu CatSound");
+		Assert.Equal(new[] { "state: PrivacyPolicy", "state: MainMenu" }, EngineTests.printed.Where(l => l.StartsWith("state: ")).Skip(1));
+		Assert.Contains("ad: more apps at Default", EngineTests.printed);
+		Assert.True(Active("MusicOff"));
+		Assert.False(Active("MusicOn"));
+		Assert.DoesNotContain("sound: character", EngineTests.printed);
+
+		Host.Do("click MainMenu SoundOnBtnCallBack");
+		Host.Do("click MainMenu CatSound");
+		Assert.True(Active("MusicOn"));
+		Assert.Equal("sound: character", EngineTests.printed.Last());
+
+		Host.Do("click MainMenu OnClickFeedBack");
+		Assert.Equal("state: RateUs", EngineTests.printed.Last());
+		Host.Do("click RateUs btnNotNow");
+		Host.Do("click MainMenu OnClickPlay");
+		Assert.Equal("state: SelectionScene", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+	}
+
+	[Fact]
+	public void RateUsMailsAtTwoStarsOpensTheStoreAtFour()
+	{
+		Play("click MainMenu OnClickFeedBack", "click RateUs btnStarClicked 2");
+		Assert.Equal(new[] { "fullStar", "fullStar", "emptyStar", "emptyStar", "emptyStar" }, new[] { "1", "2", "3", "4", "5" }.Select(s => Texture("Stars/" + s)));
+		Host.Do("click RateUs btnRate");
+		Assert.Contains("analytics: event Feedback/Rate/Email/0", EngineTests.printed);
+		Assert.Contains("open URL: mailto:info@games.example?subject=Deficiencies%20in%20Princess%20Pet%20Party&body=Hello%21%20Following%20is", Printed());
+
+		Host.Do("click MainMenu OnClickFeedBack");
+		Host.Do("click RateUs btnStarClicked 4");
+		Host.Do("click RateUs btnRate");
+		Assert.Equal("open URL: market://details?id=com.example.android.princess.pet", EngineTests.printed.Last());
+		Assert.Equal("MainMenu(Clone)", Host.Find("MainMenu").name);
+	}
+
+	[Fact]
+	public void BackKeyPopsThenQuits()
+	{
+		Play("click MainMenu OnClickPlay", "key Escape");
+		Assert.Equal("state: MainMenu", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		Assert.False(Engine.quitting);
+		Host.Do("key Escape");
+		Assert.True(Engine.quitting);
+	}
+
+	[Fact]
+	public void PrincessSelectionOpensTheDressUpWithHerFaceAndHair()
+	{
+		Play("click MainMenu OnClickPlay", "click SelectionScene OnCharacterSelection 3");
+		Assert.Equal(3, GameManager.Instance.princessNumber);
+		Assert.Equal("state: MakeOver", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		Assert.Equal("3", Texture("Princess"));
+		Assert.Equal(300, Host.Find("Princess").GetComponent<UITexture>().width);
+		Assert.Equal("Hairs3", Texture("HairFront"));
+		Assert.Equal("Hairs3", Texture("HairBack"));
+	}
+
+	[Fact]
+	public void DressUp()
+	{
+		Play("click MainMenu OnClickPlay", "click SelectionScene OnCharacterSelection 1", "click MakeOver OnClickTableItem 1");
+		Assert.True(Active("DressesMenu"));
+		Assert.False(Active("HairsMenu"));
+		Assert.True(Active("MenuBackground"));
+		Assert.False(Active("Dress3/Lock"));
+		Assert.True(Active("Dress4/Lock"));
+
+		foreach (string click in new[] { "HairItemClicked Hairs2", "DressesItemClicked Dress3", "ShoesItemClicked Shoes1", "NecklaceItemClicked Neclace2", "CrownItemClicked Crown3", "WandItemClicked Wand1", "DressesItemClicked Dress3" })
+			Host.Do("click MakeOver " + click);
+		Assert.Equal(new[] { "Dress3", "Hairs2", null, "Neclace2", "Shoes1", "Wand1", "Crown3" }, new[] { "Dress", "HairFront", "HairBack", "Necklace", "Shoes", "Wand", "Crown" }.Select(Texture));
+		Assert.Equal("Dress3", GameManager.Instance.dressName);
+		Assert.Equal(-400, Host.Find("DressesGrid").transform.localPosition.x);
+		Assert.Equal(0, Host.Find("ShoesGrid").transform.localPosition.x);
+
+		Host.Do("click MakeOver DressesItemClicked bin");
+		Host.Do("click MakeOver HairItemClicked bin");
+		Assert.Equal("Dress10", Texture("Dress"));
+		Assert.Equal("Hairs1", Texture("HairBack"));
+		Assert.Null(GameManager.Instance.dressName);
+
+		Host.Do("click MakeOver ShoesItemClicked Shoes4");
+		Assert.Equal("state: WatchVideo", EngineTests.printed.Last());
+		Assert.Equal("Shoes1", Texture("Shoes"));
+		Host.Do("click WatchVideo Close");
+		Assert.True(Active("Shoes4/Lock"));
+		Host.Do("click MakeOver NextButtonClick");
+		Assert.Equal("state: PetSelectionScene", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+	}
+
+	[Fact]
+	public void AWatchedVideoUnlocksTheCategoryForGood()
+	{
+		Play("click MainMenu OnClickPlay", "click SelectionScene OnCharacterSelection 0", "click MakeOver CrownItemClicked Crown6", "click WatchVideo Watch");
+		Assert.Contains("ad: rewarded video watched", EngineTests.printed);
+		Assert.Equal("state: MakeOver", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		Assert.All(Enumerable.Range(1, 10), i => Assert.False(Active("Crown" + i + "/Lock")));
+		Assert.True(Active("Wand4/Lock"));
+
+		Host.Start();
+		Host.Do("click MainMenu OnClickPlay");
+		Host.Do("click SelectionScene OnCharacterSelection 0");
+		Assert.False(Active("Crown10/Lock"));
+		Host.Do("click MakeOver CrownItemClicked Crown10");
+		Assert.Equal("Crown10", Texture("Crown"));
+	}
+
+	[Fact]
+	public void ViewportFollowsItsAnchors()
+	{
+		Play();
+		Camera camera = Host.Find("ViewportCamera").GetComponent<Camera>();
+		Assert.Equal(new Rect(0.21875f, 0.25f, 0.421875f, 0.5f), camera.rect);
+		Host.Find("BottomRight").transform.position = new Vector3(1, -1);
+		Host.Frames(1);
+		Assert.Equal(new Rect(0.21875f, 0, 0.5625f, 0.75f), camera.rect);
+		Assert.Equal(0.75f, camera.orthographicSize);
+		Host.Find("TopLeft").SetActive(false);
+		Host.Frames(1);
+		Assert.False(camera.enabled);
+	}
+}
