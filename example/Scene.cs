@@ -42,6 +42,9 @@ public static class Scene
 		MakeOver();
 		Panel<WatchVideoPanel>(GameState.WatchVideo, true);
 		PetSelection();
+		Spa();
+		GermGame();
+		Final();
 	}
 
 	static GameObject Obj(string name, Transform parent = null, string tag = "Untagged", bool active = true)
@@ -219,5 +222,144 @@ public static class Scene
 		screen.kikkyTail = new[] { kiky.tail, mittens.tail };
 		screen.DogHead = new[] { arnold.head, juno.head };
 		screen.DogTail = new[] { arnold.tail, juno.tail };
+	}
+
+	static GameObject Touchable(string name, Transform parent, string tag = "Untagged", float alpha = 1, bool active = true)
+	{
+		UITexture texture = Texture(name, parent, tag, active);
+		texture.alpha = alpha;
+		texture.gameObject.AddComponent<BoxCollider>();
+		return texture.gameObject;
+	}
+
+	// A tool's progress bar, under a frame of its own, under the spa's bars.
+	static GameObject Bar(string name, Transform bars)
+	{
+		GameObject bar = Obj(name + "Bar", Obj(name + "BarFrame", bars).transform);
+		bar.AddComponent<UIProgressBar>();
+		return bar;
+	}
+
+	/// <summary>
+	/// The pet in the spa with its layers (dirt, water drops, shampoo, the dry coat the first
+	/// shower rinses), the tools in turn, their bars, the twigs and the germs.
+	/// </summary>
+	static void Spa()
+	{
+		SpaPanel spa = Panel<SpaPanel>(GameState.SpaPanel);
+		Transform panel = spa.transform;
+		Pet cat = MakePet("Cat", panel, true), dog = MakePet("Dog", panel, false);
+		spa.petPanels = new[] { cat.panel, dog.panel };
+		spa.catFeatures = cat.features;
+		spa.dogFeatures = dog.features;
+		spa.catEars = cat.ears;
+		spa.Dogsears = dog.ears;
+		spa.CatTail = cat.tail;
+		spa.DogTail = dog.tail;
+		UITexture[] dirt = new UITexture[2], drops = new UITexture[2];
+		for (int i = 0; i < 2; i++)
+		{
+			Transform pet = spa.petPanels[i].transform;
+			dirt[i] = Texture(pet.name + "Dirt", pet);
+			drops[i] = Touchable(pet.name + "Drops", pet, "WaterDrops", 0).GetComponent<UITexture>();
+			Touchable(pet.name + "Soap", pet, "Shampu", 0);
+			Touchable(pet.name + "Dummy", pet, "DummyForShower");
+		}
+		Touchable("ShampuDummy", panel, "ShampuDummy").transform.localPosition = new Vector3(0, -0.2f);
+		for (int i = 1; i <= 7; i++) Touchable("Twig" + i, panel, "Twigs").AddComponent<Rigidbody>();
+		spa.germs = Enumerable.Range(1, 3).Select(i => Touchable("PetGerm" + i, panel, "Germ")).ToArray();
+		foreach (GameObject germ in spa.germs) germ.AddComponent<KillingGerms>();
+		spa.nextButton = Obj("Next", panel, "Untagged", false);
+		Transform bars = Obj("Bars", panel, "Untagged", false).transform;
+
+		ApplyShower shower = Touchable("ShowerHead", Obj("Shower", panel).transform).AddComponent<ApplyShower>();
+		shower.guesture = Obj("Gesture", shower.transform);
+		shower.showerParticles = Obj("ShowerParticles", shower.transform).AddComponent<ParticleEmitter>();
+		shower.progressBar = Bar("Shower", bars);
+
+		ApplyShampu shampu = Touchable("Shampu", panel, "Untagged", 1, false).AddComponent<ApplyShampu>();
+		shampu.gameObject.AddComponent<UIDragObject>();
+		Tween<TweenRotation>(shampu.gameObject, new Vector3(), new Vector3(0, 0, 120));
+		shampu.guesture = Obj("Gesture", shampu.transform);
+		shampu.shampuParticles = Obj("ShampuParticles", shampu.transform).AddComponent<ParticleEmitter>();
+		shampu.shampuHead = Obj("ShampuHead", shampu.transform);
+		Tween<TweenPosition>(shampu.shampuHead, new Vector3(), new Vector3(0, 0.1f));
+
+		ApplyShampuSpongue sponge = Touchable("Sponge", panel, "Untagged", 1, false).AddComponent<ApplyShampuSpongue>();
+		shampu.ShampuSpongue = sponge.gameObject;
+		sponge.guesture = Obj("Gesture", sponge.transform);
+		sponge.soapparticle = Obj("SoapParticles", sponge.transform).AddComponent<ParticleEmitter>();
+		sponge.progressBar = Bar("Sponge", bars);
+
+		ApplyShower1 shower1 = Touchable("Shower1Head", Obj("Shower1", panel, "Untagged", false).transform).AddComponent<ApplyShower1>();
+		shower1.guesture = Obj("Gesture", shower1.transform);
+		shower1.showerParticles = Obj("Shower1Particles", shower1.transform).AddComponent<ParticleEmitter>();
+		shower1.progressBar = Bar("Shower1", bars);
+
+		ApplyTowel towel = Touchable("Towel", panel, "Untagged", 1, false).AddComponent<ApplyTowel>();
+		towel.guesture = Obj("Gesture", towel.transform);
+		towel.progressBar = Bar("Towel", bars);
+
+		ApplyBrush brush = Touchable("BrushHead", Obj("Brush", panel, "Untagged", false).transform).AddComponent<ApplyBrush>();
+		brush.Gesture = Obj("Gesture", brush.transform);
+		brush.holdingbrush = Art("holdingBrush");
+		brush.tableBrush = Art("tableBrush");
+		brush.progressBar = Bar("Brush", bars);
+
+		ApplyMegnify megnify = Touchable("Megnify", panel, "Untagged", 1, false).AddComponent<ApplyMegnify>();
+		megnify.Gesture = Obj("Gesture", megnify.transform);
+		megnify.progressBar = Bar("Megnify", bars);
+
+		sponge.dirtforCat = dirt[0];
+		sponge.dirtforDog = dirt[1];
+		sponge.WaterDropsForCat = drops[0];
+		sponge.WaterDropsForDog = drops[1];
+		shower.waterDropsforCat = shower1.waterDropsforCat = drops[0].gameObject;
+		shower.waterDropsforDog = shower1.waterDropsforDog = drops[1].gameObject;
+		spa.tools = new[] { shampu.gameObject, shower1.transform.parent.gameObject, towel.gameObject, brush.transform.parent.gameObject, megnify.gameObject };
+	}
+
+	static void GermGame()
+	{
+		GermKillingScreen game = Panel<GermKillingScreen>(GameState.GermKillingScene, true);
+		Transform panel = game.transform;
+		game.Furs = Enumerable.Range(1, 6).Select(i => Texture("Fur" + i, panel)).ToArray();
+		for (int i = 1; i <= 12; i++)
+		{
+			GameObject germ = Touchable("Germ" + i, panel);
+			germ.GetComponent<BoxCollider>().enabled = false;
+			Tween<TweenPosition>(germ, new Vector3(i * 0.1f, -2), new Vector3(i * 0.1f, 0), 0.5f);
+			Tween<TweenRotation>(germ, new Vector3(), new Vector3(0, 0, 360), 0.3f);
+			game.germs.Add(germ);
+		}
+		game.progressBar = Obj("GermBar", panel);
+		game.progressBar.AddComponent<UIProgressBar>();
+	}
+
+	static void Final()
+	{
+		FinalScreen final = Panel<FinalScreen>(GameState.FinalScreen);
+		Transform panel = final.transform;
+		Pet cat = MakePet("Cat", panel, true), dog = MakePet("Dog", panel, false);
+		final.petPanels = new[] { cat.panel, dog.panel };
+		final.catFeatures = cat.features;
+		final.dogFeatures = dog.features;
+		final.catBlink = cat.blink;
+		final.catCloseLidTexture = Art("catClosedLids");
+		final.catOpenLidTexture = Art("catOpenLids");
+		final.cat2CloseLidTexture = Art("cat2ClosedLids");
+		final.cat2OpenLidTexture = Art("cat2OpenLids");
+		final.DogBlink = dog.blink;
+		final.DogCloseLidTexture = Art("dogClosedLids");
+		final.DogOpenLidTexture = Art("dogOpenLids");
+		final.Dog2CloseLidTexture = Art("dog2ClosedLids");
+		final.Dog2OpenLidTexture = Art("dog2OpenLids");
+		final.catEars = cat.ears;
+		final.Dogsears = dog.ears;
+		final.CatTail = cat.tail;
+		final.DogTail = dog.tail;
+		final.catHead = cat.head;
+		final.DogHead = dog.head;
+		final.bodyItems = Body(panel, out final.character);
 	}
 }

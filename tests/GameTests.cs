@@ -168,4 +168,193 @@ public class GameTests
 		Host.Frames(1);
 		Assert.False(camera.enabled);
 	}
+
+	static string[] ToPetSelection(int princess)
+	{
+		return new[] { "click MainMenu OnClickPlay", "click SelectionScene OnCharacterSelection " + princess, "click MakeOver NextButtonClick" };
+	}
+
+	static void ToSpa(int pet, params string[] dressUp)
+	{
+		Play(ToPetSelection(0).Take(2).Concat(dressUp).Concat(new[] { "click MakeOver NextButtonClick", "click PetSelectionScene OnCharacterSelection " + pet, "wait 1.5" }).ToArray());
+	}
+
+	static float Alpha(string path)
+	{
+		return Host.Find(path).GetComponent<UITexture>().alpha;
+	}
+
+	static float Progress(string path)
+	{
+		return Host.Find(path).GetComponent<UIProgressBar>().value;
+	}
+
+	static bool Playing<T>(string path) where T : UITweener
+	{
+		return Host.Find(path).GetComponent<T>().enabled;
+	}
+
+	[Fact]
+	public void PetSelectionPlaysTheSoundOfThePetAndOpensTheSpaAfterTheParticles()
+	{
+		foreach (int pet in new[] { 0, 1, 2, 3 })
+		{
+			Play(ToPetSelection(0));
+			Host.Do("wait 1.1");
+			Assert.True(Host.Find("Kiky/head").GetComponents<TweenRotation>()[0].enabled);
+			Host.Do("click PetSelectionScene OnCharacterSelection " + pet);
+			Assert.Equal(pet % 2 == 0 ? "sound: character" : "sound: dog", EngineTests.printed[EngineTests.printed.Count - 2]);
+			Assert.True(Host.Find("SelectionParticles").GetComponent<ParticleEmitter>().emit);
+			Assert.Equal(pet, GameManager.Instance.CharacterNumber);
+			Host.Do("wait 1.4");
+			Assert.DoesNotContain("state: SpaPanel", EngineTests.printed);
+			Host.Do("wait 0.1");
+			Assert.Equal("state: SpaPanel", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		}
+	}
+
+	[Fact]
+	public void SpaToolsFillTheirBarsAndHandOnInTurn()
+	{
+		ToSpa(2);
+		Assert.True(Active("Cat"));
+		Assert.False(Active("Dog"));
+		Assert.Same(Resources.Load<Texture>("CatFeatures/Cat2/lips"), Host.Find("Cat/lips").GetComponent<UITexture>().mainTexture);
+		Assert.False(Active("Shampu"));
+
+		Host.Do("click ShowerHead showerPressed");
+		Host.Do("touch ShowerHead CatDummy 260");
+		Assert.True(Progress("ShowerBar") > 0.99f);
+		Assert.True(Alpha("CatDrops") > 0.99f);
+		Assert.False(Active("Shower"));
+		Assert.True(Playing<TweenScale>("Cat/ear1"));
+		Assert.True(Active("Shampu"));
+
+		Host.Do("press Shampu");
+		Host.Do("touch Shampu ShampuDummy");
+		Host.Do("wait 4.1");
+		Assert.False(Active("Shampu"));
+		Assert.True(Active("Sponge"));
+
+		Host.Do("press Sponge");
+		Host.Do("touch Sponge CatSoap 220");
+		Assert.Equal(1, Progress("SpongeBar"));
+		Assert.True(Alpha("CatDirt") < 0);
+		Assert.False(Active("Sponge"));
+
+		Host.Do("click Shower1Head showerPressed");
+		Host.Do("touch Shower1Head CatSoap 260");
+		Assert.True(Alpha("CatSoap") < 0.009f);
+		Assert.False(Active("Shower1"));
+
+		Host.Do("press Towel");
+		Host.Do("touch Towel CatDrops 220");
+		Assert.True(Alpha("CatDrops") < 0.009f);
+		Assert.True(Progress("TowelBar") > 0.95f);
+		Assert.False(Active("Towel"));
+
+		Host.Do("click BrushHead OnParentPressed");
+		foreach (int twig in new[] { 1, 1, 2, 3, 4, 5, 6 }) Host.Do("touch BrushHead Twig" + twig);
+		Assert.Equal(0.9f, Progress("BrushBar"), 3);
+		Assert.True(Host.Find("Twig1").GetComponent<Rigidbody>().useGravity);
+		Assert.False(Active("Megnify"));
+		Host.Do("touch BrushHead Twig7");
+		Assert.False(Active("Brush"));
+		Assert.True(Active("Megnify"));
+		Assert.Equal("sound: shine", EngineTests.printed.Last());
+
+		Host.Do("touch Megnify PetGerm1");
+		Host.Do("wait 1.1");
+		Assert.DoesNotContain("state: GermKillingScene", EngineTests.printed);
+		Host.Do("click Megnify OnParentPressed");
+		Host.Do("touch Megnify PetGerm1");
+		Host.Do("wait 1.1");
+		Assert.Equal("state: GermKillingScene", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		Assert.True(Active("SpaPanel"));
+		Assert.False(Active("Megnify"));
+	}
+
+	[Fact]
+	public void TheSpaWashesTheDogsLayersForADog()
+	{
+		ToSpa(1);
+		Assert.True(Active("Dog"));
+		Assert.Same(Resources.Load<Texture>("DogFeatures/Dog1/body"), Host.Find("Dog/body").GetComponent<UITexture>().mainTexture);
+		Host.Do("click ShowerHead showerPressed");
+		Host.Do("touch ShowerHead DogDummy 260");
+		Assert.True(Alpha("DogDrops") > 0.99f);
+		Assert.Equal(0, Alpha("CatDrops"));
+		Assert.True(Playing<TweenRotation>("Dog/ear1"));
+		Host.Do("wait 0.6");
+		Assert.False(Playing<TweenRotation>("Dog/ear1"));
+		Host.Do("press Shampu");
+		Host.Do("touch Shampu ShampuDummy");
+		Host.Do("wait 4.1");
+		Host.Do("press Sponge");
+		Host.Do("touch Sponge DogSoap 100");
+		Assert.Equal(0.5f, Alpha("DogDirt"), 3);
+		Assert.Equal(1, Alpha("CatDirt"));
+	}
+
+	static void ToGermGame(int pet)
+	{
+		ToSpa(pet);
+		Host.Find("Megnify").SetActive(true);
+		Host.Do("click Megnify OnParentPressed");
+		Host.Do("touch Megnify PetGerm2");
+		Host.Do("wait 1.1");
+	}
+
+	[Fact]
+	public void NineGermsKilledReturnToTheSpaWithNextShown()
+	{
+		ToGermGame(2);
+		Assert.All(Enumerable.Range(1, 6), i => Assert.Same(Resources.Load<Texture>("HairsWhite/" + i), Host.Find("Fur" + i).GetComponent<UITexture>().mainTexture));
+		Host.Do("wait 1");
+		Assert.Contains(Enumerable.Range(1, 12), i => Host.Find("Germ" + i).GetComponent<BoxCollider>().enabled);
+		for (int i = 1; i <= 8; i++) Host.Do("click GermKillingScene BecteriaClick Germ" + i);
+		Assert.Equal("germdead", Texture("Germ8"));
+		Assert.Equal(0.88f, Progress("GermBar"), 3);
+		Host.Do("wait 2");
+		Assert.Equal("state: GermKillingScene", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+
+		Host.Do("click GermKillingScene BecteriaClick Germ9");
+		Host.Do("wait 1.3");
+		Assert.True(Active("PetGerm1"));
+		Host.Do("wait 0.3");
+		Assert.Equal("state: SpaPanel", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		Assert.True(Active("Next"));
+		Assert.Null(Host.Find("PetGerm1"));
+		Host.Do("click SpaPanel NextButtonClick");
+		Assert.Equal("state: FinalScreen", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+	}
+
+	[Fact]
+	public void FinalScreenShowsThePetAndTheDressedPrincess()
+	{
+		ToSpa(3, "click MakeOver ShoesItemClicked Shoes2", "click MakeOver CrownItemClicked Crown1");
+		Host.Do("click SpaPanel NextButtonClick");
+		Assert.True(Active("Dog"));
+		Assert.False(Active("Cat"));
+		Assert.Same(Resources.Load<Texture>("DogFeatures/Dog2/tail"), Host.Find("Dog/tail").GetComponent<UITexture>().mainTexture);
+		Assert.Equal(new[] { "Dress10", "Hairs0", "Hairs0", null, "Shoes2", null, "Crown1" }, new[] { "Dress", "HairFront", "HairBack", "Necklace", "Shoes", "Wand", "Crown" }.Select(Texture));
+		Assert.True(Host.Find("CelebrationParticles").GetComponent<ParticleEmitter>().emit);
+		Host.Do("wait 1");
+		Assert.Contains("ad: GAMEOVER", EngineTests.printed);
+		Assert.Equal("dog2ClosedLids", Texture("Dog/blink"));
+		Assert.True(Playing<TweenScale>("Dog/tail"));
+
+		Host.Do("click FinalScreen SharingClicked");
+		Assert.StartsWith("share: screenshot with", EngineTests.printed.Last());
+		Host.Do("click FinalScreen MoreFunClicked");
+		Assert.Equal("ad: more apps at Default", EngineTests.printed.Last());
+		Host.Do("click FinalScreen characterbuttonClicked");
+		Assert.Equal("state: SelectionScene", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+
+		ToSpa(0);
+		Host.Do("click SpaPanel NextButtonClick");
+		Host.Do("click FinalScreen HomeFunctionClicked");
+		Assert.Equal("state: MainMenu", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		Assert.True(Active("MainMenu"));
+	}
 }
