@@ -30,14 +30,15 @@ public class ApplyMegnify : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		// Both conditions must hold, and jump is never set true here, so every germ touched while
-		// held schedules another jump.
+		// Both conditions must hold, and jump is set once the jump is scheduled, so only the first
+		// germ touched while held schedules it.
 		if(other.gameObject.tag == "Germ" && pressed )
 		if(jump==false)
 		{
             Singleton<SoundManager>.Instance.PlayMegnifysound();
 			progressBar.SetActive(false);
 				Invoke("JumpToBecteria",1.0f); 
+				jump=true;
 		}
 	}
 

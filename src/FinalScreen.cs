@@ -473,15 +473,11 @@ public class FinalScreen : BasePanel {
 		Invoke ("RestartDogHeadMovement", 5);
 	}
 
-	/// <summary>
-	/// Reschedules itself, not startDogsHeadMovement, so after the first pass only the second head
-	/// tween replays, every 10s.
-	/// </summary>
 	void RestartDogHeadMovement() {
 		DogHead.GetComponents<TweenRotation> () [1].ResetToBeginning ();
 		DogHead.GetComponents<TweenRotation> () [1].PlayForward ();
 	
-		Invoke ("RestartDogHeadMovement", 10);
+		Invoke ("startDogsHeadMovement", 10);
 	}
 	#endregion
 

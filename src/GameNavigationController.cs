@@ -121,9 +121,9 @@ public class GameNavigationController : MonoBehaviour
 
 		// With one entry left, popping would empty the stack and make Peek throw, so the app quits
 		// instead.
-		if(instance.navigationStack.Count>1)
+		if(Instance.navigationStack.Count>1)
 		{
-				instance.PopMenu();
+				Instance.PopMenu();
 		}
 		else
 		{

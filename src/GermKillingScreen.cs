@@ -17,8 +17,8 @@ public class GermKillingScreen : BasePanel {
 		// the previous count.
 		Singleton<GameManager>.Instance.becteriakillednumber = 0;
 
-		// Fur set follows the same character numbering as the pets, 0 to 3. The loop resizes only
-		// Furs[5], once per element.
+		// Fur set follows the same character numbering as the pets, 0 to 3. The loop resizes each
+		// fur to its texture.
 		if (Singleton<GameManager>.Instance.CharacterNumber == 0) {
 			Furs[0].mainTexture = Resources.Load<Texture>("HairsPink/1");
 			Furs[1].mainTexture = Resources.Load<Texture>("HairsPink/2");
@@ -28,7 +28,7 @@ public class GermKillingScreen : BasePanel {
 			Furs[5].mainTexture = Resources.Load<Texture>("HairsPink/6");
 
 			for (int i = 0; i < Furs.Length; i++) {
-				Furs[5].MakePixelPerfect();
+				Furs[i].MakePixelPerfect();
 			}
 		} 
 
@@ -41,7 +41,7 @@ public class GermKillingScreen : BasePanel {
 			Furs[5].mainTexture = Resources.Load<Texture>("HairsDarkbrown/6");
 
 			for (int i = 0; i < Furs.Length; i++) {
-				Furs[5].MakePixelPerfect();
+				Furs[i].MakePixelPerfect();
 			}
 		}
 
@@ -54,7 +54,7 @@ public class GermKillingScreen : BasePanel {
 			Furs[5].mainTexture = Resources.Load<Texture>("HairsWhite/6");
 
 			for (int i = 0; i < Furs.Length; i++) {
-				Furs[5].MakePixelPerfect();
+				Furs[i].MakePixelPerfect();
 			}
 		}
 
@@ -67,7 +67,7 @@ public class GermKillingScreen : BasePanel {
 			Furs[5].mainTexture = Resources.Load<Texture>("HairsBrown/6");
 
 			for (int i = 0; i < Furs.Length; i++) {
-				Furs[5].MakePixelPerfect();
+				Furs[i].MakePixelPerfect();
 			}
 		}
 

@@ -86,6 +86,11 @@ public class GameTests
 	[Fact]
 	public void BackKeyPopsThenQuits()
 	{
+		// As in a new process, where nothing has asked for the navigation's instance yet.
+		GameNavigationController.Instance = null;
+		Play("key Escape");
+		Assert.True(Engine.quitting);
+
 		Play("click MainMenu OnClickPlay", "key Escape");
 		Assert.Equal("state: MainMenu", EngineTests.printed.Last(l => l.StartsWith("state: ")));
 		Assert.False(Engine.quitting);
@@ -268,8 +273,9 @@ public class GameTests
 		Assert.DoesNotContain("state: GermKillingScene", EngineTests.printed);
 		Host.Do("click Megnify OnParentPressed");
 		Host.Do("touch Megnify PetGerm1");
+		Host.Do("touch Megnify PetGerm2");
 		Host.Do("wait 1.1");
-		Assert.Equal("state: GermKillingScene", EngineTests.printed.Last(l => l.StartsWith("state: ")));
+		Assert.Single(EngineTests.printed, "state: GermKillingScene");
 		Assert.True(Active("SpaPanel"));
 		Assert.False(Active("Megnify"));
 	}
@@ -310,6 +316,7 @@ public class GameTests
 	{
 		ToGermGame(2);
 		Assert.All(Enumerable.Range(1, 6), i => Assert.Same(Resources.Load<Texture>("HairsWhite/" + i), Host.Find("Fur" + i).GetComponent<UITexture>().mainTexture));
+		Assert.All(Enumerable.Range(1, 6), i => Assert.Equal(128, Host.Find("Fur" + i).GetComponent<UITexture>().width));
 		Host.Do("wait 1");
 		Assert.Contains(Enumerable.Range(1, 12), i => Host.Find("Germ" + i).GetComponent<BoxCollider>().enabled);
 		for (int i = 1; i <= 8; i++) Host.Do("click GermKillingScene BecteriaClick Germ" + i);
@@ -343,6 +350,8 @@ public class GameTests
 		Assert.Contains("ad: GAMEOVER", EngineTests.printed);
 		Assert.Equal("dog2ClosedLids", Texture("Dog/blink"));
 		Assert.True(Playing<TweenScale>("Dog/tail"));
+		Host.Do("wait 15.3");
+		Assert.True(Host.Find("Dog/head").GetComponents<TweenRotation>()[0].enabled);
 
 		Host.Do("click FinalScreen SharingClicked");
 		Assert.StartsWith("share: screenshot with", EngineTests.printed.Last());
