@@ -57,8 +57,7 @@ public static class Scene
 
 	static UITexture Texture(string name, Transform parent, string tag = "Untagged", bool active = true)
 	{
-		UITexture texture = Obj(name, parent, tag, active).AddComponent<UITexture>();
-		return texture;
+		return Obj(name, parent, tag, active).AddComponent<UITexture>();
 	}
 
 	static Texture2D Art(string name)

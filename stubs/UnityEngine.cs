@@ -154,12 +154,7 @@ namespace UnityEngine
 			if (!activeInHierarchy) return false;
 			bool received = false;
 			foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToArray())
-			{
-				MethodInfo m = Engine.Method(mb.GetType(), methodName);
-				if (m == null) continue;
-				received = true;
-				Engine.Call(mb, m, m.GetParameters().Length == 1 ? new[] { value } : null);
-			}
+				received |= Engine.Call(mb, methodName, value);
 			return received;
 		}
 
@@ -364,10 +359,12 @@ namespace UnityEngine
 			return methods[(type, name)] = found;
 		}
 
-		internal static void Call(MonoBehaviour target, string name)
+		// Calls the method of that name, if the target has one; value goes in where it takes one.
+		internal static bool Call(MonoBehaviour target, string name, object value = null)
 		{
 			MethodInfo m = Method(target.GetType(), name);
-			if (m != null) Call(target, m, m.GetParameters().Length == 1 ? new object[1] : null);
+			if (m != null) Call(target, m, m.GetParameters().Length == 1 ? new[] { value } : null);
+			return m != null;
 		}
 
 		/// <summary>An exception thrown by a script is printed, as Unity logs it, and the frame goes on.</summary>
