@@ -62,6 +62,8 @@ public static class Host
 			Engine.Print("no object " + (go == null ? Word(1) : Word(2)));
 		else if (command == "click")
 			Click(go, Word(2), Word(3));
+		else if ((command == "press" || command == "release") && Untouchable(go) is string why)
+			Engine.Print("no " + command + ": " + why);
 		else if (command == "press" || command == "release")
 			go.SendMessage("OnPress", command == "press", SendMessageOptions.DontRequireReceiver);
 		else if (command == "touch")
@@ -109,6 +111,12 @@ public static class Host
 			if (m == null) continue;
 			ParameterInfo[] parameters = m.GetParameters();
 			object value = parameters.Length == 0 ? null : parameters[0].ParameterType == typeof(GameObject) ? Find(arg) : arg;
+			string why = Untouchable(go) ?? (value is GameObject button ? Untouchable(button) : null);
+			if (why != null)
+			{
+				Engine.Print("no click: " + why);
+				return;
+			}
 			Engine.Call(mb, m, parameters.Length == 0 ? null : new[] { value });
 			return;
 		}
@@ -129,9 +137,17 @@ public static class Host
 	static void Trigger(GameObject a, GameObject b, string message)
 	{
 		Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
-		if (!a.activeInHierarchy || !b.activeInHierarchy || ca == null || cb == null || !ca.enabled || !cb.enabled) return;
+		if (ca == null || cb == null || Untouchable(a) != null || Untouchable(b) != null) return;
 		a.SendMessage(message, cb, SendMessageOptions.DontRequireReceiver);
 		b.SendMessage(message, ca, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// A click, press or touch reaches only an active object whose collider, where it has one, is on.
+	static string Untouchable(GameObject go)
+	{
+		if (!go.activeInHierarchy) return go.name + " is not active";
+		Collider collider = go.GetComponent<Collider>();
+		return collider != null && !collider.enabled ? go.name + "'s collider is off" : null;
 	}
 
 	public static string Show(GameObject go)

@@ -327,7 +327,14 @@ public static class Scene
 		{
 			GameObject germ = Touchable("Germ" + i, panel);
 			germ.GetComponent<BoxCollider>().enabled = false;
-			Tween<TweenPosition>(germ, new Vector3(i * 0.1f, -2), new Vector3(i * 0.1f, 0), 0.5f);
+			// One play takes the germ up, keeps it up and takes it back down, then switches its
+			// collider off.
+			TweenPosition popUp = Tween<TweenPosition>(germ, new Vector3(i * 0.1f, -2), new Vector3(i * 0.1f, 0), 1.5f);
+			popUp.curve = t => t < 0.2f ? t * 5 : t > 0.8f ? (1 - t) * 5 : 1;
+			popUp.onFinished = game;
+			popUp.onFinishedMethod = "RemoveCollider";
+			popUp.finishedWith = germ;
+			germ.transform.localPosition = popUp.from;
 			Tween<TweenRotation>(germ, new Vector3(), new Vector3(0, 0, 360), 0.3f);
 			game.germs.Add(germ);
 		}

@@ -1,5 +1,6 @@
 // Stand-in for the NGUI widgets and tweens that the scripts use. A tween moves its transform from
 // `from` to `to` over its duration, in scaled time, while it is enabled.
+using System;
 using UnityEngine;
 
 public class UITexture : MonoBehaviour
@@ -33,6 +34,13 @@ public abstract class UITweener : MonoBehaviour
 	public Vector3 from, to;
 	public float duration = 1;
 	public float factor;
+	// The play's shape: how far from `from` towards `to` the tween stands at each point of a play,
+	// both 0 to 1.
+	public Func<float, float> curve = t => t;
+	// Set in the scene: when a play ends, this method of `onFinished` is called with `finishedWith`.
+	public MonoBehaviour onFinished;
+	public string onFinishedMethod;
+	public GameObject finishedWith;
 	int direction = 1;
 
 	public void PlayForward() { Play(1); }
@@ -47,18 +55,20 @@ public abstract class UITweener : MonoBehaviour
 	public void ResetToBeginning()
 	{
 		factor = direction > 0 ? 0 : 1;
-		Apply(from + (to - from) * factor);
+		Apply(from + (to - from) * curve(factor));
 	}
 
 	void Update()
 	{
 		factor += direction * Time.deltaTime / duration;
-		if (factor >= 1 || factor <= 0)
+		bool ended = factor >= 1 || factor <= 0;
+		if (ended)
 		{
 			factor = factor >= 1 ? 1 : 0;
 			enabled = false;
 		}
-		Apply(from + (to - from) * factor);
+		Apply(from + (to - from) * curve(factor));
+		if (ended && onFinished != null) Engine.Call(onFinished, onFinishedMethod, finishedWith);
 	}
 
 	protected abstract void Apply(Vector3 value);

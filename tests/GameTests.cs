@@ -311,24 +311,52 @@ public class GameTests
 		Host.Do("wait 1.1");
 	}
 
+	// Runs frames until a germ that is up (its collider on) can be tapped, and taps it.
+	static GameObject TapAGermThatIsUp(GameObject[] germs)
+	{
+		for (int i = 0; i < 100; i++)
+		{
+			GameObject up = germs.FirstOrDefault(g => g.GetComponent<BoxCollider>().enabled);
+			if (up != null)
+			{
+				Host.Do("click GermKillingScene BecteriaClick " + up.name);
+				return up;
+			}
+			Host.Do("wait 0.1");
+		}
+		return null;
+	}
+
 	[Fact]
-	public void NineGermsKilledReturnToTheSpaWithNextShown()
+	public void GermsTakeTapsOnlyWhileUpAndNineKilledReturnToTheSpaWithNextShown()
 	{
 		ToGermGame(2);
 		Assert.All(Enumerable.Range(1, 6), i => Assert.Same(Resources.Load<Texture>("HairsWhite/" + i), Host.Find("Fur" + i).GetComponent<UITexture>().mainTexture));
 		Assert.All(Enumerable.Range(1, 6), i => Assert.Equal(128, Host.Find("Fur" + i).GetComponent<UITexture>().width));
+		GameObject[] germs = Enumerable.Range(1, 12).Select(i => Host.Find("Germ" + i)).ToArray();
+		Host.Do("click GermKillingScene BecteriaClick Germ1");
+		Assert.Equal(0, Progress("GermBar"));
+
+		// The first germ up is left alone: its play takes it back down and switches its collider off.
 		Host.Do("wait 1");
-		Assert.Contains(Enumerable.Range(1, 12), i => Host.Find("Germ" + i).GetComponent<BoxCollider>().enabled);
-		for (int i = 1; i <= 8; i++) Host.Do("click GermKillingScene BecteriaClick Germ" + i);
-		Assert.Equal("germdead", Texture("Germ8"));
+		GameObject alone = germs.First(g => g.GetComponent<BoxCollider>().enabled);
+		for (int i = 0; i < 100 && alone.GetComponent<TweenPosition>().enabled; i++) Host.Do("wait 0.1");
+		Assert.False(alone.GetComponent<BoxCollider>().enabled);
+		Assert.Equal(-2, alone.transform.localPosition.y, 3);
+
+		GameObject killed = TapAGermThatIsUp(germs);
+		Assert.Equal("germdead", killed.GetComponent<UITexture>().mainTexture.name);
+		Host.Do("click GermKillingScene BecteriaClick " + killed.name);
+		Assert.Equal(0.11f, Progress("GermBar"), 3);
+		for (int i = 2; i <= 8; i++) TapAGermThatIsUp(germs);
 		Assert.Equal(0.88f, Progress("GermBar"), 3);
 		Host.Do("wait 2");
 		Assert.Equal("state: GermKillingScene", EngineTests.printed.Last(l => l.StartsWith("state: ")));
 
-		Host.Do("click GermKillingScene BecteriaClick Germ9");
+		TapAGermThatIsUp(germs);
 		Host.Do("wait 1.3");
 		Assert.True(Active("PetGerm1"));
-		Host.Do("wait 0.3");
+		Host.Do("wait 0.4");
 		Assert.Equal("state: SpaPanel", EngineTests.printed.Last(l => l.StartsWith("state: ")));
 		Assert.True(Active("Next"));
 		Assert.Null(Host.Find("PetGerm1"));
