@@ -290,6 +290,10 @@ public class PetSelectionScreen : BasePanel {
 
     public void OnCharacterSelection(string characterName){
 
+        // A pick that waits for its switch takes no other tap, so the spa panel is pushed once.
+        if (IsInvoking ("SwitchPanel"))
+            return;
+
         // characterName must parse as an int; the sounds below expect 0 and 2 to be cats and 1 and
         // 3 dogs.
         int characterCode = int.Parse (characterName);

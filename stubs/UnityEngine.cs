@@ -221,6 +221,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Pending { target = this, method = methodName, due = Time.time + time, repeat = repeatRate });
 		}
 
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.invokes.Exists(p => p.target == this && p.method == methodName);
+		}
+
 		public void CancelInvoke()
 		{
 			Engine.invokes.RemoveAll(p => p.target == this);

@@ -210,10 +210,14 @@ public class GameTests
 			Host.Do("click PetSelectionScene OnCharacterSelection " + pet);
 			Assert.Equal(pet % 2 == 0 ? "sound: character" : "sound: dog", EngineTests.printed[EngineTests.printed.Count - 2]);
 			Assert.True(Host.Find("SelectionParticles").GetComponent<ParticleEmitter>().emit);
+			int heard = EngineTests.printed.Count;
+			Host.Do("click PetSelectionScene OnCharacterSelection " + (3 - pet));
+			Assert.Equal(heard, EngineTests.printed.Count);
 			Assert.Equal(pet, GameManager.Instance.CharacterNumber);
 			Host.Do("wait 1.4");
 			Assert.DoesNotContain("state: SpaPanel", EngineTests.printed);
 			Host.Do("wait 0.1");
+			Assert.Single(EngineTests.printed, "state: SpaPanel");
 			Assert.Equal("state: SpaPanel", EngineTests.printed.Last(l => l.StartsWith("state: ")));
 		}
 	}
