@@ -288,7 +288,7 @@ public class GameNavigationController : MonoBehaviour
 			}else
 			{
 
-				BasePanel go = Instantiate(bm) as BasePanel;
+				BasePanel go = Instantiate(bm);
 				
 				// Set the menu to show as a child of the UI Root object
 				// so that the menu is visible. You can even create submenus
