@@ -397,11 +397,9 @@ public class FinalScreen : BasePanel {
 	}
 
 	/// <summary>
-	/// Plays the ear rotation for 0.6s of each 3.6s cycle, then freezes it. The random value is
-	/// never used.
+	/// Plays the ear rotation for 0.6s of each 3.6s cycle, then freezes it.
 	/// </summary>
 	void DogEarsMovement() {
-		int i = Random.Range (0, 2);
 		Dogsears [0].GetComponent<TweenRotation> ().PlayForward ();
 		Dogsears [1].GetComponent<TweenRotation> ().PlayForward ();
 
