@@ -114,9 +114,9 @@ public class GermKillingScreen : BasePanel {
 		// Nine taps add 9 x 0.11 = 0.99; NGUI clamps the bar value to 1.
 		progressBar.gameObject.GetComponent<UIProgressBar> ().value += 0.11f;
 		becteria.GetComponent<TweenRotation> ().PlayForward ();
-		int charInt = Random.Range (0, 2);
+		int soundNumber = Random.Range (0, 2);
 
-		if (charInt == 0) {
+		if (soundNumber == 0) {
 			Singleton<SoundManager>.Instance.PlayBecteriasound ();
 		} else {
 			Singleton<SoundManager>.Instance.PlayBecteriasound1 ();
