@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs, played through the example's scene and commands as a player would.
+/// The game, played through the example's scene and commands as a player would.
 /// </summary>
 public class GameTests
 {
